@@ -1,0 +1,31 @@
+using System;
+using System.ComponentModel;
+using uPodcast.Domain;
+
+namespace uPodcast
+{
+    /// <summary>
+    /// Storage and download operations the presenter calls; data is the list the view is bound to.
+    /// </summary>
+    public interface IRssRepository
+    {
+        BindingList<RssFeed> data { get; set; }
+        String BaseDirectory { get; }
+        BindingList<RssFeed> LoadRssFeeds();
+        void SaveRssFeeds();
+        RssFeed GetFeed(string title);
+        bool FeedExists(string title);
+        void DeleteFeed(RssFeed rssFeed);
+        void AddNewFeed(string rss);
+        /// <summary>
+        /// p is the feed URL to fetch again.
+        /// </summary>
+        void RefreshFeed(string p);
+        /// <summary>
+        /// Progess receives the row index and a status text such as a percentage.
+        /// </summary>
+        void DownloadPodcast(string url, string name, int index, Action<int,string> Progess);
+        void StopDownloadPodcast();
+        bool IsEmpty();
+    }
+}
