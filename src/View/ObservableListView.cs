@@ -60,18 +60,26 @@ namespace uPodcast.View
             public new void Add(ListViewItem Lvi)
             {
                 base.Add(Lvi);
+                // Under Mono this collection keeps a list of its own beside the one the ListView
+                // draws; on .NET both are the same list and the item is already there.
+                if (!parent.Items.Contains(Lvi))
+                {
+                    parent.Items.Add(Lvi);
+                }
                 ((ObservableListView)parent).AddedItem(Lvi);
             }
 
             public new void Remove(ListViewItem Lvi)
             {
                 base.Remove(Lvi);
+                parent.Items.Remove(Lvi);
                 ((ObservableListView)parent).RemovedItem(Lvi);
             }
 
             public new void Clear()
             {
                 base.Clear();
+                parent.Items.Clear();
                 ((ObservableListView)parent).ItemClear();
             }
         }
