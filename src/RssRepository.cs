@@ -130,6 +130,11 @@ namespace uPodcast
             XmlNodeList xmlList = load.SelectNodes("//item");
             for (int i = 0; i < xmlList.Count; i++)
             {
+                // An item without an enclosure, such as a text-only post, has nothing to download.
+                if (xmlList[i].SelectSingleNode("enclosure") == null)
+                {
+                    continue;
+                }
                 var podCasts = new PodcastDetail
                 {
                     name = xmlList[i].SelectSingleNode("title").InnerText.Trim(),
@@ -185,6 +190,10 @@ namespace uPodcast
             {
                  result = Resources.Cancelled;
             }
+            else if (e.Error != null)
+            {
+                result = e.Error.Message;
+            }
             else
             {
                 result = Resources.Completed;
@@ -195,7 +204,9 @@ namespace uPodcast
 
         public void DownloadPodcast(string url, string name, int index, Action<int,string> Progess)
         {
-            var ext = Path.GetExtension(url);
+            // The extension comes from the URL's path, so a query string after it stays out of the
+            // file name.
+            var ext = Path.GetExtension(new Uri(url).AbsolutePath);
 
             // A new client per download; only the latest one is kept, so Stop cancels only the
             // most recent download.
@@ -209,8 +220,6 @@ namespace uPodcast
             var regexCharToRemove = new System.Text.RegularExpressions.Regex(string.Format("[{0}]", System.Text.RegularExpressions.Regex.Escape(invalidChars)));
 
             name = regexCharToRemove.Replace(name, "");
-            // The extension comes from the URL, so a query string after it ends up in the file
-            // name.
             webClient.DownloadFileAsync(new Uri(url), BaseDirectory + Path.DirectorySeparatorChar + name + ext, new UserState(Progess, index));
         }
 

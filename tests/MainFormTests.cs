@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using uPodcast.Domain;
 using uPodcast.Presenter;
@@ -88,6 +89,18 @@ namespace uPodcast.Tests
             AddFeed(server.Feed("news.xml", "News", "First"));
             Assert.True(FeedServer.WaitFor(() => Names("lvFeeds").Contains("News")));
             Assert.Contains("News", File.ReadAllText("rss.db"));
+        }
+
+        [Fact]
+        public void FeedWithATextOnlyPostIsAddedWithItsEpisodes()
+        {
+            server.Files["mixed.xml"] = Encoding.UTF8.GetBytes("<rss version=\"2.0\"><channel><title>Mixed</title><item><title>Post</title></item>"
+                + "<item><title>Show</title><enclosure url=\"" + server.Prefix + "Show.mp3\" /></item></channel></rss>");
+            Start();
+            AddFeed(server.Prefix + "mixed.xml");
+            Assert.True(FeedServer.WaitFor(() => Names("lvFeeds").Contains("Mixed")));
+            List("lvFeeds").Items[0].Selected = true;
+            Assert.True(FeedServer.WaitFor(() => Names("lvEpisodes").SequenceEqual(new[] { "Show" })));
         }
 
         [Fact]
