@@ -22,9 +22,9 @@ namespace uPodcast
         /// </summary>
         void RefreshFeed(string p);
         /// <summary>
-        /// Progess receives the row index and a status text such as a percentage.
+        /// The progress callback receives the row index and a status text such as a percentage.
         /// </summary>
-        void DownloadPodcast(string url, string name, int index, Action<int,string> Progess);
+        void DownloadPodcast(string url, string name, int index, Action<int,string> progress);
         void StopDownloadPodcast();
         bool IsEmpty();
     }

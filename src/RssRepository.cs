@@ -179,7 +179,7 @@ namespace uPodcast
         {
             var state = e.UserState as UserState;
             // Example: 42 percent reaches the view as "42 %".
-            state.Proges(state.Index, e.ProgressPercentage.ToString() + " %");
+            state.Progress(state.Index, e.ProgressPercentage.ToString() + " %");
         }
 
         private void Completed(object sender, AsyncCompletedEventArgs e)
@@ -199,10 +199,10 @@ namespace uPodcast
                 result = Resources.Completed;
             }
 
-            state.Proges(state.Index, result);
+            state.Progress(state.Index, result);
         }
 
-        public void DownloadPodcast(string url, string name, int index, Action<int,string> Progess)
+        public void DownloadPodcast(string url, string name, int index, Action<int,string> progress)
         {
             // The extension comes from the URL's path, so a query string after it stays out of the
             // file name.
@@ -220,7 +220,7 @@ namespace uPodcast
             var regexCharToRemove = new System.Text.RegularExpressions.Regex(string.Format("[{0}]", System.Text.RegularExpressions.Regex.Escape(invalidChars)));
 
             name = regexCharToRemove.Replace(name, "");
-            webClient.DownloadFileAsync(new Uri(url), BaseDirectory + Path.DirectorySeparatorChar + name + ext, new UserState(Progess, index));
+            webClient.DownloadFileAsync(new Uri(url), BaseDirectory + Path.DirectorySeparatorChar + name + ext, new UserState(progress, index));
         }
 
         public void StopDownloadPodcast()

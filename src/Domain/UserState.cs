@@ -8,12 +8,12 @@ namespace uPodcast.Domain
     /// </summary>
     public class UserState
     {
-        public Action<int, string> Proges { get; set; }
+        public Action<int, string> Progress { get; set; }
         public int Index { get; set; }
 
         public UserState(Action<int, string> progress, int index)
         {
-            Proges = progress;
+            Progress = progress;
             Index = index;
         }
     }

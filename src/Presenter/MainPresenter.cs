@@ -42,9 +42,9 @@ namespace uPodcast.Presenter
 
         private void DownloadPodcast(object sender, RssFeedEventArgs e)
         {
-            // The view's ProgessDownload is passed as the progress callback, and index tells it
+            // The view's ProgressDownload is passed as the progress callback, and index tells it
             // which row to update.
-            _repository.DownloadPodcast(e.RssUrl,e.RssFeed, e.index ,_view.ProgessDownload);
+            _repository.DownloadPodcast(e.RssUrl,e.RssFeed, e.index ,_view.ProgressDownload);
         }
         
         private void StopDownloadPodcast(object sender, EventArgs e)

@@ -21,7 +21,7 @@ namespace uPodcast.View
         /// May be called from WebClient events, so implementations should handle being called off
         /// the UI thread.
         /// </summary>
-        void ProgessDownload(int index ,string text);
+        void ProgressDownload(int index ,string text);
         void ShowRssFeeds(BindingList<RssFeed> rssFeeds);
         void ShowEpisodes(BindingList<PodcastDetail> lstPodcasts);        
         void DisplayMessage(string msg);

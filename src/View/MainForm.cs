@@ -103,11 +103,11 @@ namespace uPodcast.View
             }
         }
 
-        public void ProgessDownload(int index, string text)
+        public void ProgressDownload(int index, string text)
         {
             if (InvokeRequired)
             {
-                Invoke(new Action<int, string>(ProgessDownload), index, text);
+                Invoke(new Action<int, string>(ProgressDownload), index, text);
                 return;
             }
             // The episode list may have been redrawn for another feed since the download began.
