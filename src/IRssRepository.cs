@@ -17,10 +17,7 @@ namespace uPodcast
         bool FeedExists(string title);
         void DeleteFeed(RssFeed rssFeed);
         void AddNewFeed(string rss);
-        /// <summary>
-        /// p is the feed URL to fetch again.
-        /// </summary>
-        void RefreshFeed(string p);
+        void RefreshFeed(string rssUrl);
         /// <summary>
         /// The progress callback receives the row index and a status text such as a percentage.
         /// </summary>

@@ -112,22 +112,22 @@ namespace uPodcast
         void bgWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             var url = e.Argument as string;
-            var load = new XmlDocument();
+            var document = new XmlDocument();
             // DTDs in feeds are ignored rather than processed, avoiding a failed load on feeds
             // that declare one.
             var readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore };
             using (var reader = XmlReader.Create(url, readerSettings))
             {
-                load.Load(reader);
+                document.Load(reader);
             }
 
             var rss = new RssFeed();
             rss.url = url;
             // Takes the first title under rss, which is the channel title; it is the feed's
             // identity key elsewhere.
-            rss.name = load.SelectSingleNode("//rss//title").InnerText;
+            rss.name = document.SelectSingleNode("//rss//title").InnerText;
             rss.lstPodcasts = new BindingList<PodcastDetail>();
-            XmlNodeList xmlList = load.SelectNodes("//item");
+            XmlNodeList xmlList = document.SelectNodes("//item");
             for (int i = 0; i < xmlList.Count; i++)
             {
                 // An item without an enclosure, such as a text-only post, has nothing to download.
@@ -135,12 +135,12 @@ namespace uPodcast
                 {
                     continue;
                 }
-                var podCasts = new PodcastDetail
+                var podcast = new PodcastDetail
                 {
                     name = xmlList[i].SelectSingleNode("title").InnerText.Trim(),
                     url = xmlList[i].SelectSingleNode("enclosure").Attributes["url"].Value
                 };
-                rss.lstPodcasts.Add(podCasts);
+                rss.lstPodcasts.Add(podcast);
             }
             e.Result = rss;
         }

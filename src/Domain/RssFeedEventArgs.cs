@@ -24,11 +24,11 @@ namespace uPodcast.Domain
             RssUrl = url;
         }
 
-        public RssFeedEventArgs(string rssFeed, string url, int RssIndex)
+        public RssFeedEventArgs(string rssFeed, string url, int index)
         {
             RssFeed = rssFeed;
             RssUrl = url;
-            index = RssIndex;
+            this.index = index;
         }
 
         /// <summary>
