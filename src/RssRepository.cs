@@ -160,14 +160,12 @@ namespace uPodcast
         public RssFeed GetFeed(string name)
         {
             // SingleOrDefault throws if two feeds share a name.
-            var lsFeeds = data.Where(x => x.name.Equals(name)).SingleOrDefault();
-            return lsFeeds;
+            return data.Where(x => x.name.Equals(name)).SingleOrDefault();
         }
 
         public bool FeedExists(string name)
         {
-            var lsFeeds = data.Any(x => x.name.Equals(name));
-            return lsFeeds;
+            return data.Any(x => x.name.Equals(name));
         }
 
         public void DeleteFeed(RssFeed rssFeed)

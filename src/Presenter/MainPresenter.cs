@@ -101,11 +101,10 @@ namespace uPodcast.Presenter
 
         private void OpenFolder(object sender, EventArgs e)
         {
-            string path = _repository.BaseDirectory;
             // Starting a process with a folder path as FileName lets the shell open that folder.
             var process = new System.Diagnostics.Process() 
             {
-             StartInfo = { FileName = path }
+             StartInfo = { FileName = _repository.BaseDirectory }
             };
             process.Start();
         }
